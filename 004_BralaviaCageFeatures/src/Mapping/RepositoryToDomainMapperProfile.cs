@@ -1,0 +1,18 @@
+namespace Bralavia.Cage.Features.Mapping
+{
+    using AutoMapper;
+    using Features.Repositories.Dto;
+    using Domain.Movements;
+    using Domain.Sessions;
+
+    public class RepositoryToDomainMapperProfile :  Profile
+    {
+        public RepositoryToDomainMapperProfile()
+        {
+            // Stored records become domain objects by matching property names.
+            CreateMap<SessionModelDto, Session>();
+
+            CreateMap<MovementModelDto, Movement>();
+        }
+    }
+}
