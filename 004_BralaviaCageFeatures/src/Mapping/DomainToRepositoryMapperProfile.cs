@@ -19,8 +19,8 @@ namespace Bralavia.Cage.Features.Mapping
             // Opened and Status are ignored on the session side, so they are not written to the
             // stored record and missing targets for them raise no error.
             CreateMap<Session, SessionModelDto>()
-            .ForSourceMember(s => s.Opened, opt => opt.Ignore())
-            .ForSourceMember(s => s.Status, opt => opt.Ignore());
+            .ForSourceMember(s => s.Opened, opt => opt.DoNotValidate())
+            .ForSourceMember(s => s.Status, opt => opt.DoNotValidate());
         }
 
     }

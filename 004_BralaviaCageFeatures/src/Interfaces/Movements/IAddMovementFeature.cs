@@ -1,0 +1,11 @@
+using System;
+using Bralavia.Cage.Features.Interfaces.Dto.Movements;
+using Bralavia.Core.Entity;
+
+namespace Bralavia.Cage.Features.Interfaces.Movements
+{
+    public interface IAddMovementFeature : IDisposable
+    {
+        Result Execute(MovementInputDto movement);
+    }
+}

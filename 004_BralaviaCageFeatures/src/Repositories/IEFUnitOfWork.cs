@@ -1,0 +1,9 @@
+using Bralavia.Core.DataAccess.Repositories;
+
+namespace Bralavia.Cage.Features.Repositories
+{
+    public interface IEFUnitOfWork : IUnitOfWork
+    {
+        ITerminalRepository Terminals { get; }
+    }
+}
