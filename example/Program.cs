@@ -24,7 +24,7 @@ namespace Bralavia.Cage.Example
         private static readonly Dictionary<string, int> Arguments = new Dictionary<string, int>
         {
             ["open"] = 2, ["close"] = 2, ["reopen"] = 1, ["last"] = 0, ["sessions"] = 0, ["terminals"] = 0,
-            ["add-movement"] = 2, ["movements"] = 0, ["last-movement"] = 0, ["open-cashier"] = 2,
+            ["add-movement"] = 2, ["movements"] = 0, ["last-movement"] = 0, ["open-cashier"] = 2, ["close-cashier"] = 2,
         };
 
         public static int Main(string[] args)
@@ -32,7 +32,7 @@ namespace Bralavia.Cage.Example
             if (args.Length == 0 || !Arguments.TryGetValue(args[0], out int count) || args.Length <= count)
             {
                 Console.Error.WriteLine("usage: open NAME USERID | close ID USERID | reopen ID | last | sessions | terminals"
-                    + " | add-movement SESSIONID TYPE | movements | last-movement | open-cashier NAME USERID");
+                    + " | add-movement SESSIONID TYPE | movements | last-movement | open-cashier NAME USERID | close-cashier ID USERID");
                 return 2;
             }
 
@@ -88,9 +88,13 @@ namespace Bralavia.Cage.Example
                 case "last-movement":
                     using (var feature = movements.CreateLastMovement())
                         return feature.Execute().Dto;
-                default:
+                case "open-cashier":
                     using (var feature = cashierSessions.CreateOpenCashierSession())
                         feature.Execute(new SessionInputDto { Name = args[1], UserId = int.Parse(args[2]) });
+                    return null;
+                default:
+                    using (var feature = cashierSessions.CreateCloseCashierSession())
+                        feature.Execute(long.Parse(args[1]), int.Parse(args[2]));
                     return null;
             }
         }

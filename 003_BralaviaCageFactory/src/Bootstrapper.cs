@@ -124,6 +124,7 @@ namespace Bralavia.Cage.Factory
             container.RegisterType<IAddMovementFeature, AddMovementFeature>();
             container.RegisterType<IGetMovementListFeature, GetMovementListFeature>();
             container.RegisterType<IGetMovementLastFeature, GetMovementLastFeature>();
+            container.RegisterType<ICloseCashierSessionFeature, CloseCashierSessionFeature>();
         }
 
         private static void RegisterFeatureMapping(IUnityContainer container)
@@ -138,6 +139,7 @@ namespace Bralavia.Cage.Factory
             container.RegisterType<IFeatureInputMapping<Session, SessionModelDto>, CloseSessionMapper>();
             container.RegisterType<IFeatureInputMapping<Movement, MovementModelDto>, AddMovementMapper>();
             container.RegisterType<IFeatureOutputMapping<IEnumerable<MovementModelDto>, IEnumerable<MovementOutputDto>>, GetMovementListMapper>();
+            container.RegisterType<IFeatureOutputMapping<MovementModelDto, MovementOutputDto>, GetMovementLastMapper>();
         }
 
         private static void RegisterFactory(IUnityContainer container)

@@ -6,6 +6,7 @@ using Bralavia.Cage.Factory.Terminals;
 using Bralavia.Cage.Features.Interfaces.Dto.Movements;
 using Bralavia.Cage.Features.Interfaces.Dto.Sessions;
 using Bralavia.Cage.Features.Interfaces.Dto.Terminals;
+using Bralavia.Cage.Features.Repositories;
 using Unity;
 using Xunit;
 
@@ -83,6 +84,26 @@ namespace Bralavia.Cage.Tests
         }
 
         [Fact]
+        public void ReOpenSessionClearsCloseUserAndDate()
+        {
+            Open("Morning", 4);
+            using (var feature = sessions.CreateCloseSession())
+            {
+                feature.Execute(1, 9);
+            }
+
+            using (var feature = sessions.CreateReOpenSession())
+            {
+                feature.Execute(1);
+            }
+
+            SessionOutputDto session = Assert.Single(Sessions());
+            Assert.Null(session.CloseUserId);
+            Assert.Null(session.ClosingDate);
+            Assert.Equal("Morning", session.Name);
+        }
+
+        [Fact]
         public void LastSessionIsTheNewest()
         {
             Open("Morning", 4);
@@ -121,6 +142,40 @@ namespace Bralavia.Cage.Tests
             Assert.Equal(3, movement.CageSessionId);
             Assert.Equal(4, movement.Type);
             Assert.NotEqual(default, movement.MovementDate);
+        }
+
+        [Fact]
+        public void LastMovementIsTheNewest()
+        {
+            Module.Sql("INSERT INTO CASHIER_TERMINALS (CT_NAME) VALUES ('Cage 1')");
+            Open("Morning", 4);
+            using (var feature = movements.CreateAddMovement())
+            {
+                feature.Execute(new MovementInputDto { CageSessionId = 1, Type = 4 });
+            }
+
+            using (var feature = movements.CreateLastMovement())
+            {
+                Assert.Equal(4, feature.Execute().Dto.Type);
+            }
+        }
+
+        [Fact]
+        public void CloseCashierSessionStampsItsClosingDate()
+        {
+            Module.Sql("INSERT INTO CASHIER_SESSIONS (CS_NAME, CS_OPENING_DATE) VALUES ('Cashier 1', '2026-12-01 08:00:00')");
+
+            using (var feature = container.Resolve<ICashierSessionFactory>().CreateCloseCashierSession())
+            {
+                feature.Execute(1, 9);
+            }
+
+            using (var unitOfWork = container.Resolve<IWGDBUnitOfWork>())
+            {
+                var session = unitOfWork.CashierSessions.Get(1);
+                Assert.NotNull(session.ClosingDate);
+                Assert.Equal("Cashier 1", session.Name);
+            }
         }
 
         [Fact]

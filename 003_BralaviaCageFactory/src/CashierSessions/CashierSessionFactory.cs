@@ -24,5 +24,10 @@ namespace Bralavia.Cage.Factory.CashierSessions
             // directly.
             return FactoryCommon.GetFeature<OpenCashierSessionFeature>(container);
         }
+
+        public ICloseCashierSessionFeature CreateCloseCashierSession()
+        {
+            return FactoryCommon.GetFeature<CloseCashierSessionFeature>(container);
+        }
     }
 }

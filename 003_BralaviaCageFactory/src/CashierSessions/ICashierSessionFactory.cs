@@ -3,10 +3,12 @@ using Bralavia.Cage.Features.Interfaces.CashierSessions;
 namespace Bralavia.Cage.Factory.CashierSessions
 {
     /// <summary>
-    /// Creates the feature that opens a cashier session.
+    /// Creates the features that open and close a cashier session.
     /// </summary>
     public interface ICashierSessionFactory
     {
         IOpenCashierSessionFeature CreateOpenCashierSession();
+
+        ICloseCashierSessionFeature CreateCloseCashierSession();
     }
 }

@@ -21,6 +21,8 @@ namespace Bralavia.Cage.Features.Mapping
             CreateMap<Session, SessionModelDto>()
             .ForSourceMember(s => s.Opened, opt => opt.DoNotValidate())
             .ForSourceMember(s => s.Status, opt => opt.DoNotValidate());
+
+            CreateMap<CashierSession, CashierSessionModelDto>();
         }
 
     }

@@ -2,6 +2,7 @@ namespace Bralavia.Cage.Features.Mapping
 {
     using AutoMapper;
     using Features.Repositories.Dto;
+    using Domain.CashierSession;
     using Domain.Movements;
     using Domain.Sessions;
 
@@ -13,6 +14,8 @@ namespace Bralavia.Cage.Features.Mapping
             CreateMap<SessionModelDto, Session>();
 
             CreateMap<MovementModelDto, Movement>();
+
+            CreateMap<CashierSessionModelDto, CashierSession>();
         }
     }
 }

@@ -16,18 +16,19 @@ namespace Bralavia.Cage.Features.Sessions
 
         private IDomainFactory domainFactory;
 
+        private IFeatureInputMapping<Session, SessionModelDto> inputSessionMapping;
+
         private Logger logger = LogManager.GetCurrentClassLogger();
 
-        /// <summary>
-        /// The domain factory is accepted but not stored.
-        /// </summary>
-        public ReOpenSessionFeature(IWGDBUnitOfWork _unitOfWork, IDomainFactory _domainFactory)
+        public ReOpenSessionFeature(IWGDBUnitOfWork _unitOfWork, IDomainFactory _domainFactory, IFeatureInputMapping<Session, SessionModelDto> _inputSessionMapping)
         {
             this.unitOfWork = _unitOfWork;
+            this.domainFactory = _domainFactory;
+            this.inputSessionMapping = _inputSessionMapping;
         }
 
         /// <summary>
-        /// Commits the unit of work without loading or changing any session.
+        /// Loads the stored session, reopens it through the domain and saves it in one unit of work.
         /// </summary>
         public Result Execute(long id)
         {
@@ -35,13 +36,19 @@ namespace Bralavia.Cage.Features.Sessions
 
             try
             {
-                new Session();
+                this.logger.Info("Creating ReOpen Session Domain");
+                var sessionModelDto = this.unitOfWork.Sessions.Get(id);
+                Session session = this.domainFactory.Create<Session>(sessionModelDto);
+                session.ReOpenSession(id);
+                // Maps onto the loaded record, so Update writes the same row.
+                sessionModelDto = this.inputSessionMapping.Execute(session, sessionModelDto);
+
+                this.unitOfWork.Sessions.Update(sessionModelDto);
                 this.unitOfWork.Complete();
             }
             catch (Exception ex)
             {
-                // The logged text is the one used when closing a session.
-                this.logger.Error(ex, "Error closing session");
+                this.logger.Error(ex, "Error reopening session");
             }
             return resultBuilder.GetResult();
         }

@@ -18,6 +18,7 @@ namespace Bralavia.Cage.Persistence.Repositories
             Trace.WriteLine("Adding repositories...");
             this.Sessions = new SessionRepository(_context);
             this.Movements = new MovementRepository(_context);
+            this.CashierSessions = new CashierSessionRepository(_context);
 
             // A new transaction is opened only when the context has no open connection, so a
             // context that is already connected keeps its current connection and transaction.
