@@ -19,6 +19,7 @@ namespace Bralavia.Core.DataAccess.Repositories.WGDB
         private static readonly string Table = typeof(T).GetCustomAttribute<TableAttribute>()?.Name ?? typeof(T).Name;
         private static readonly PropertyInfo[] Columns = typeof(T).GetProperties().Where(p => p.CanRead && p.CanWrite).ToArray();
         private static readonly PropertyInfo Key = Columns.Single(p => p.GetCustomAttribute<KeyAttribute>() != null);
+        private static readonly PropertyInfo[] Values = Columns.Where(p => p != Key).ToArray();
 
         protected WGDBContext Context { get; private set; }
         protected DbConnection Connection { get { return Context.Connection; } }
@@ -71,11 +72,10 @@ namespace Bralavia.Core.DataAccess.Repositories.WGDB
 
         public void Add(T entity)
         {
-            PropertyInfo[] columns = Columns.Where(p => p != Key).ToArray();
-            string names = string.Join(", ", columns.Select(ColumnName));
-            string parameters = string.Join(", ", columns.Select((p, i) => "@p" + i));
+            string names = string.Join(", ", Values.Select(ColumnName));
+            string parameters = string.Join(", ", Values.Select((p, i) => "@p" + i));
             string sql = $"INSERT INTO {Table} ({names}) VALUES ({parameters}); SELECT last_insert_rowid()";
-            using (DbCommand command = Command(sql, columns.Select(p => p.GetValue(entity))))
+            using (DbCommand command = Command(sql, Values.Select(p => p.GetValue(entity))))
             {
                 Key.SetValue(entity, Convert.ChangeType(command.ExecuteScalar(), Key.PropertyType));
             }
@@ -83,10 +83,9 @@ namespace Bralavia.Core.DataAccess.Repositories.WGDB
 
         public void Update(T entity)
         {
-            PropertyInfo[] columns = Columns.Where(p => p != Key).ToArray();
-            string assignments = string.Join(", ", columns.Select((p, i) => ColumnName(p) + " = @p" + i));
-            string sql = $"UPDATE {Table} SET {assignments} WHERE {ColumnName(Key)} = @p{columns.Length}";
-            using (DbCommand command = Command(sql, columns.Select(p => p.GetValue(entity)).Append(Key.GetValue(entity))))
+            string assignments = string.Join(", ", Values.Select((p, i) => ColumnName(p) + " = @p" + i));
+            string sql = $"UPDATE {Table} SET {assignments} WHERE {ColumnName(Key)} = @p{Values.Length}";
+            using (DbCommand command = Command(sql, Values.Select(p => p.GetValue(entity)).Append(Key.GetValue(entity))))
             {
                 command.ExecuteNonQuery();
             }
@@ -99,13 +98,16 @@ namespace Bralavia.Core.DataAccess.Repositories.WGDB
         public List<TItem> DataReaderMapToList<TItem>(IDataReader reader) where TItem : new()
         {
             PropertyInfo[] properties = typeof(TItem).GetProperties().Where(p => p.CanWrite).ToArray();
+            PropertyInfo[] byColumn = Enumerable.Range(0, reader.FieldCount)
+                .Select(i => properties.FirstOrDefault(p => string.Equals(ColumnName(p), reader.GetName(i), StringComparison.OrdinalIgnoreCase)))
+                .ToArray();
             var list = new List<TItem>();
             while (reader.Read())
             {
                 var item = new TItem();
                 for (int i = 0; i < reader.FieldCount; i++)
                 {
-                    PropertyInfo property = properties.FirstOrDefault(p => string.Equals(ColumnName(p), reader.GetName(i), StringComparison.OrdinalIgnoreCase));
+                    PropertyInfo property = byColumn[i];
                     if (property == null)
                     {
                         continue;
