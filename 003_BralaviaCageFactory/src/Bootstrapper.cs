@@ -1,5 +1,6 @@
 using AutoMapper;
 using Unity;
+using Unity.Injection;
 using Bralavia.Cage.Features.Base;
 using Bralavia.Cage.Features.Interfaces.CashierSessions;
 using Bralavia.Cage.Features.Interfaces.Movements;
@@ -117,6 +118,7 @@ namespace Bralavia.Cage.Factory
             container.RegisterType<IOpenSessionFeature, OpenSessionFeature>();
             container.RegisterType<IOpenCashierSessionFeature, OpenCashierSessionFeature>();
             container.RegisterType<ICloseSessionFeature, CloseSessionFeature>();
+            container.RegisterType<CloseSessionFeature>(new InjectionConstructor(typeof(IWGDBUnitOfWork), typeof(IDomainFactory), new ResolvedParameter<IFeatureInputMapping<Session, SessionModelDto>>(nameof(CloseSessionMapper)), typeof(IFeatureInputMapping<Movement, MovementModelDto>)));
             container.RegisterType<IReOpenSessionFeature, ReOpenSessionFeature>();
             container.RegisterType<IGetLastSessionFeature, GetLastSessionFeature>();
             container.RegisterType<IGetSessionListFeature, GetSessionListFeature>();
@@ -130,13 +132,15 @@ namespace Bralavia.Cage.Factory
         private static void RegisterFeatureMapping(IUnityContainer container)
         {
             // Each mapper is registered under its closed generic mapping interface, so features
-            // receive it by asking for that exact input and output type pair.
+            // receive it by asking for that exact input and output type pair. The close-session
+            // mapper shares its pair with the open-session one, so it is named, and the
+            // close-session feature asks for it by that name.
             container.RegisterType<IFeatureOutputMapping<SessionModelDto, SessionOutputDto>, GetLastSessionMapper>();
             container.RegisterType<IFeatureOutputMapping<IEnumerable<SessionModelDto>, IEnumerable<SessionOutputDto>>, GetSessionListMapper>();
             container.RegisterType<IFeatureOutputMapping<IEnumerable<TerminalModelDto>, IEnumerable<TerminalOutputDto>>, GetTerminalListMapper>();
             container.RegisterType<IFeatureInputMapping<Session, SessionModelDto>, OpenSessionMapper>();
             container.RegisterType<IFeatureInputMapping<CashierSession, CashierSessionModelDto>, OpenCashierSessionMapper>();
-            container.RegisterType<IFeatureInputMapping<Session, SessionModelDto>, CloseSessionMapper>();
+            container.RegisterType<IFeatureInputMapping<Session, SessionModelDto>, CloseSessionMapper>(nameof(CloseSessionMapper));
             container.RegisterType<IFeatureInputMapping<Movement, MovementModelDto>, AddMovementMapper>();
             container.RegisterType<IFeatureOutputMapping<IEnumerable<MovementModelDto>, IEnumerable<MovementOutputDto>>, GetMovementListMapper>();
             container.RegisterType<IFeatureOutputMapping<MovementModelDto, MovementOutputDto>, GetMovementLastMapper>();
@@ -157,7 +161,8 @@ namespace Bralavia.Cage.Factory
         {
             Assembly assembly = GetAssemblyByName();
             // With no mapper supplied, the profiles go into the static Mapper instance. Otherwise
-            // a separate configuration is built from the same assembly.
+            // a separate configuration is built from the same assembly and its mapper is registered
+            // in the container.
             if (mapper == null)
             {
                 Mapper.Initialize(cfg =>
@@ -175,7 +180,7 @@ namespace Bralavia.Cage.Factory
                     cfg.AddProfiles(assembly);
                 });
 
-                mapper = config.CreateMapper();
+                container.RegisterInstance(config.CreateMapper());
             }
         }
 

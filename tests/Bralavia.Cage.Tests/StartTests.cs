@@ -2,10 +2,13 @@ using System;
 using System.Configuration;
 using AutoMapper;
 using Bralavia.Cage.Factory;
+using Bralavia.Cage.Domain.Sessions;
 using Bralavia.Cage.Factory.Sessions;
+using Bralavia.Cage.Features.Base;
 using Bralavia.Cage.Features.Interfaces.Dto.Sessions;
 using Bralavia.Cage.Features.Mapping;
 using Bralavia.Cage.Features.Repositories.Dto;
+using Bralavia.Cage.Features.Sessions.Mappers;
 using Unity;
 using Xunit;
 
@@ -22,6 +25,7 @@ namespace Bralavia.Cage.Tests
 
             Assert.Same(host, Bootstrapper.Container);
             Assert.True(host.IsRegistered<ISessionFactory>());
+            Assert.IsType<OpenSessionMapper>(host.Resolve<IFeatureInputMapping<Session, SessionModelDto>>());
             using (var feature = host.Resolve<ISessionFactory>().CreateListSession())
             {
                 Assert.Empty(feature.Execute().Dto);
@@ -39,6 +43,15 @@ namespace Bralavia.Cage.Tests
             Assert.Equal(3, output.Id);
             Assert.Equal("Morning", output.Name);
             Assert.Equal(9, output.CloseUserId);
+        }
+
+        [Fact]
+        public void InitializeWithAMapperRegistersTheMapperItConfigures()
+        {
+            Bootstrapper.Initialize(null, new MapperConfiguration(cfg => { }).CreateMapper());
+
+            SessionOutputDto output = Bootstrapper.Container.Resolve<IMapper>().Map<SessionOutputDto>(new SessionModelDto { Id = 3, Name = "Morning" });
+            Assert.Equal("Morning", output.Name);
         }
 
         [Fact]

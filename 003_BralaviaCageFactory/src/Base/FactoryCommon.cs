@@ -9,9 +9,9 @@ namespace Bralavia.Cage.Factory.Base
     public class FactoryCommon
     {
         /// <summary>
-        /// This flag is static, so it is shared by every caller of Dispose, not kept per instance.
+        /// Kept per instance, so each factory runs its own disposer once.
         /// </summary>
-        private static bool disposed = false;
+        private bool disposed = false;
 
         /// <summary>
         /// Traces the requested type name, then asks the given container for an instance of T.
@@ -25,7 +25,7 @@ namespace Bralavia.Cage.Factory.Base
         /// <summary>
         /// Runs the disposer only when disposing is true and no earlier call has set the flag.
         /// </summary>
-        public static void Dispose(bool disposing, Action disposer)
+        public void Dispose(bool disposing, Action disposer)
         {
             if (!disposed)
             {
