@@ -145,15 +145,20 @@ namespace Bralavia.Cage.Tests
         }
 
         [Fact]
-        public void LastMovementIsTheNewest()
+        public void LastMovementIsTheNewestWithAnyNumberOfTerminals()
         {
-            Module.Sql("INSERT INTO CASHIER_TERMINALS (CT_NAME) VALUES ('Cage 1')");
             Open("Morning", 4);
             using (var feature = movements.CreateAddMovement())
             {
                 feature.Execute(new MovementInputDto { CageSessionId = 1, Type = 4 });
             }
 
+            using (var feature = movements.CreateLastMovement())
+            {
+                Assert.Equal(4, feature.Execute().Dto.Type);
+            }
+
+            Module.Sql("INSERT INTO CASHIER_TERMINALS (CT_NAME) VALUES ('Cage 1'), ('Cage 2')");
             using (var feature = movements.CreateLastMovement())
             {
                 Assert.Equal(4, feature.Execute().Dto.Type);

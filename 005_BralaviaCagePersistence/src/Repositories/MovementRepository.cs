@@ -52,7 +52,7 @@ namespace Bralavia.Cage.Persistence.Repositories
                                  ", CM_CAGE_CURRENCY_TYPE " +
                        "FROM " +
                        "CASHIER_MOVEMENTS " +
-                       ",CASHIER_TERMINALS " +
+                       "LEFT JOIN CASHIER_TERMINALS ON CT_CASHIER_ID = CM_CASHIER_ID " +
                     " ORDER BY CM_MOVEMENT_ID DESC, CM_DATE DESC ";
             // Runs on the repository's shared connection and its current transaction, so it sees
             // rows that transaction has not yet committed.

@@ -64,16 +64,23 @@ namespace Bralavia.Cage.Persistence.Repositories
                 {
                     // Dispose DB context
                     Trace.WriteLine("Disposing WGDBCageContext context");
-                    // Work that was never completed is rolled back here.
-                    if (_context.Transaction != null)
+                    // Work that was never completed is rolled back here; the connection is closed
+                    // even when the rollback throws.
+                    try
                     {
-                        _context.Transaction.Rollback();
-                        _context.Transaction = null;
+                        if (_context.Transaction != null)
+                        {
+                            _context.Transaction.Rollback();
+                            _context.Transaction = null;
+                        }
                     }
-                    if (_context.Connection != null)
+                    finally
                     {
-                        _context.Connection.Close();
-                        _context.Connection = null;
+                        if (_context.Connection != null)
+                        {
+                            _context.Connection.Close();
+                            _context.Connection = null;
+                        }
                     }
                 }
             }
