@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Bralavia.Cage.Factory.CashierSessions;
 using Bralavia.Cage.Factory.Movements;
@@ -72,6 +73,10 @@ namespace Bralavia.Cage.Tests
         {
             Open("Morning", 4);
 
+            using (var feature = sessions.CreateCloseSession())
+            {
+                Assert.ThrowsAny<Exception>(() => feature.Execute(5, 9));
+            }
             using (var feature = sessions.CreateCloseSession())
             {
                 feature.Execute(1, 9);

@@ -56,9 +56,9 @@ namespace Bralavia.Cage.Features.CashierSessions
             }
             catch (Exception ex)
             {
-                // Exceptions are only logged, so the caller gets the result built before the try
-                // in every case.
+                // Exceptions are logged and passed on, so the caller sees the failure.
                 this.logger.Error(ex, "Error closing session");
+                throw;
             }
             return resultBuilder.GetResult();
         }

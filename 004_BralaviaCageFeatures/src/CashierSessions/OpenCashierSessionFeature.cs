@@ -78,8 +78,9 @@ namespace Bralavia.Cage.Features.CashierSessions
             }
             catch (Exception ex)
             {
-                // Errors are logged and swallowed, so the result does not show the failure.
+                // Errors are logged and passed on, so the caller sees the failure.
                 this.logger.Error(ex, "Error opening session");
+                throw;
             }
 
             return resultBuilder.GetResult();

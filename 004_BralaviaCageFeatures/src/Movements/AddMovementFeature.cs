@@ -55,8 +55,9 @@ namespace Bralavia.Cage.Features.Movements
             }
             catch (Exception ex)
             {
-                // Errors are logged and swallowed, and no failure is put into the result.
+                // Errors are logged and passed on, so the caller sees the failure.
                 this.logger.Error(ex, "Error add movement caga session");
+                throw;
             }           
 
             return resultBuilder.GetResult();

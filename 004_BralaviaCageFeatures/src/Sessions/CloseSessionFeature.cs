@@ -77,6 +77,7 @@ namespace Bralavia.Cage.Features.Sessions
             catch (Exception ex)
             {
                 logger.Error(ex, "Error closing session");
+                throw;
             }
             return resultBuilder.GetResult();
         }

@@ -82,6 +82,7 @@ namespace Bralavia.Cage.Features.Sessions
             catch (Exception ex)
             {
                 logger.Error(ex, "Error opening session");
+                throw;
             }
             return resultBuilder.GetResult();
         }

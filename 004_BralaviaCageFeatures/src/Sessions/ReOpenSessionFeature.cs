@@ -49,6 +49,7 @@ namespace Bralavia.Cage.Features.Sessions
             catch (Exception ex)
             {
                 this.logger.Error(ex, "Error reopening session");
+                throw;
             }
             return resultBuilder.GetResult();
         }
