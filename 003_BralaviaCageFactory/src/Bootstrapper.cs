@@ -71,8 +71,7 @@ namespace Bralavia.Cage.Factory
 
         private static IUnityContainer InitializeContainer(IUnityContainer _container)
         {
-            IUnityContainer container = BuildUnityContainer(_container);
-            return container;
+            return BuildUnityContainer(_container);
         }
 
         private static IUnityContainer BuildUnityContainer(IUnityContainer _container)

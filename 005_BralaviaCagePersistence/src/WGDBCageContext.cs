@@ -10,17 +10,17 @@ namespace Bralavia.Cage.Persistence
         /// Cached for the life of the process after the first non-empty read. An empty or missing
         /// value is read from configuration again on every access.
         /// </summary>
-        private static string dbBUserName = null;
+        private static string dbUserName = null;
         public static string WGDBUserName
         {
             get
             {
-                if (string.IsNullOrEmpty(dbBUserName))
+                if (string.IsNullOrEmpty(dbUserName))
                 {
                     var config = ConfigurationManager.GetSection("SiteConfig") as System.Collections.Specialized.NameValueCollection;
-                    dbBUserName = config["DBUserName"];
+                    dbUserName = config["DBUserName"];
                 }
-                return dbBUserName;
+                return dbUserName;
             }
         }
 

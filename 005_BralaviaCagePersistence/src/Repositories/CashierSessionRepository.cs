@@ -22,8 +22,7 @@ namespace Bralavia.Cage.Persistence.Repositories
         /// </summary>
         public IEnumerable<CashierSessionModelDto> GetAllSessions()
         {
-            var result = GetAll();
-            return result;
+            return GetAll();
         }
     }
 }

@@ -20,8 +20,7 @@ namespace Bralavia.Cage.Persistence.Repositories
 
         public IEnumerable<MovementModelDto> GetAllMovements()
         {
-            var result = GetAll();
-            return result;
+            return GetAll();
         }
 
         public MovementModelDto GetLastMovement()

@@ -59,8 +59,7 @@ namespace Bralavia.Cage.Persistence.Repositories
         public IEnumerable<SessionModelDto> GetAllSessions()
         {
             // Reads every session through the base GetAll with no filter.
-            var result = GetAll();
-            return result;
+            return GetAll();
         }
     }
 }
