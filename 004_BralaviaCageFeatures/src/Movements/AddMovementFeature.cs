@@ -4,7 +4,6 @@ using Bralavia.Cage.Domain.Movements;
 
 namespace Bralavia.Cage.Features.Movements
 {
-    using Base;
     using Features.Interfaces.Dto.Movements;
     using Interfaces.Movements;
     using NLog;

@@ -3,7 +3,6 @@ namespace Bralavia.Cage.Features.Movements.Mappers
     using AutoMapper;
     using Base;
     using Features.Interfaces.Dto.Movements;
-    using Interfaces.Dto.Movements;
     using System.Collections.Generic;
     using NLog;
     using Repositories.Dto;
