@@ -14,15 +14,15 @@ using Xunit;
 namespace Bralavia.Cage.Tests
 {
     /// <summary>
-    /// Each job through the factories that the host takes from Bootstrapper.Container.
+    /// Each feature through the factories that the host takes from Bootstrapper.Container.
     /// </summary>
-    public class JobTests
+    public class FeatureTests
     {
         private readonly ISessionFactory sessions;
         private readonly IMovementFactory movements;
         private readonly IUnityContainer container;
 
-        public JobTests()
+        public FeatureTests()
         {
             container = Module.Start();
             sessions = container.Resolve<ISessionFactory>();
